@@ -96,7 +96,7 @@ namespace TileSample
 			{
 				var tileData = new StandardTileData
 				{
-					BackgroundImage = new Uri(textBoxBackGround.Text, UriKind.Relative)
+					BackgroundImage = new Uri(textBoxBackGround.Text, UriKind.RelativeOrAbsolute)
 				};
 
 				tile.Update(tileData);
@@ -146,7 +146,7 @@ namespace TileSample
 			{
 				var tileData = new StandardTileData
 				{
-					BackBackgroundImage = new Uri(textBoxBackBackGround.Text, UriKind.Relative)
+					BackBackgroundImage = new Uri(textBoxBackBackGround.Text, UriKind.RelativeOrAbsolute)
 				};
 
 				tile.Update(tileData);
