@@ -178,10 +178,10 @@ namespace TileSample
 			base.OnNavigatedTo(e);
 
 			// Check to see if the tile "TileID" is present.
-			var tile1 = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			// And set the check box as Checked accordingly
-			checkBoxTile.IsChecked = tile1 != null;
+			checkBoxTile.IsChecked = tile != null;
 		}
 	}
 }
