@@ -73,10 +73,10 @@ namespace TileSample
 			// The tile is looked up on every click rather than kept, since it can be unpinned from
 			// Start while the page is not shown. Every lookup matches "TileID=2", the query string
 			// passed to ShellTile.Create, so the two must stay in step.
-			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => (x.NavigationUri.ToString()).Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			if (tile != null)
-				{
+			{
 				// Update changes only the property set here; the tile's other values stay as they
 				// were.
 				var tileData = new StandardTileData
@@ -85,12 +85,12 @@ namespace TileSample
 				};
 
 				tile.Update(tileData);
-				}
+			}
 		}
 
 		private void buttonBackGround_Click(object sender, RoutedEventArgs e)
 		{
-			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => (x.NavigationUri.ToString()).Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			if (tile != null)
 			{
@@ -105,7 +105,7 @@ namespace TileSample
 
 		private void buttonCount_Click(object sender, RoutedEventArgs e)
 		{
-			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => (x.NavigationUri.ToString()).Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			if (tile != null)
 			{
@@ -125,7 +125,7 @@ namespace TileSample
 
 		private void buttonBackTitle_Click(object sender, RoutedEventArgs e)
 		{
-			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => (x.NavigationUri.ToString()).Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			if (tile != null)
 			{
@@ -140,7 +140,7 @@ namespace TileSample
 
 		private void buttonBackBackGround_Click(object sender, RoutedEventArgs e)
 		{
-			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => (x.NavigationUri.ToString()).Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			if (tile != null)
 			{
@@ -155,7 +155,7 @@ namespace TileSample
 
 		private void buttonBackContent_Click(object sender, RoutedEventArgs e)
 		{
-			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => (x.NavigationUri.ToString()).Contains("TileID=2"));
+			var tile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("TileID=2"));
 
 			if (tile != null)
 			{
